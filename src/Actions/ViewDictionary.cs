@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace SysAdminViewer.Actions {
+	/// <summary>
+	/// One shared instance maps non-negative numbers to entries, and FullString keeps one text line
+	/// per key added.
+	/// </summary>
+	internal sealed class ViewDictionary: IDictionary<int, LogItem> {
+		private static ViewDictionary _viewInstance;
+
+		private readonly StringBuilder _fullString;
+
+		private readonly Dictionary<int, LogItem> _keys;
+		/*---------------------------------------------------------------------------------*/
+		public string FullString {
+			get {
+				if (_fullString != null) {
+					return _fullString.ToString();
+				}
+				return string.Empty;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		private ViewDictionary() {
+			if (_keys == null) {
+				_keys = new Dictionary<int, LogItem>();
+			} else {
+				_keys.Clear();
+			}
+			if (_fullString == null) {
+				_fullString = new StringBuilder();
+			} else {
+				_fullString.Length = 0;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		internal static ViewDictionary Instance() {
+			// Created on the first call and reused by every later call.
+			if (_viewInstance == null) {
+				_viewInstance = new ViewDictionary();
+			}
+			return _viewInstance;
+		}
+		/*---------------------------------------------------------------------------------*/
+		public void Add(int key, LogItem value) {
+			if (_keys == null) {
+				throw new SysAdminException(ExceptionType.Common);
+			}
+
+			// Negative keys are silently ignored.
+			if (key < 0) return;
+
+			// Replacing the value under an existing key leaves FullString unchanged, so the text
+			// keeps the line from the first value added.
+			if (_keys.ContainsKey(key)) {
+				_keys[key] = value;
+			} else {
+				_keys.Add(key, value);
+				_fullString.AppendLine(value.ToString(true));
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool ContainsKey(int key) {
+			return _keys != null && _keys.ContainsKey(key);
+		}
+		/*---------------------------------------------------------------------------------*/
+		public ICollection<int> Keys {
+			get {
+				try {
+					if (_keys != null) {
+						return _keys.Keys;
+					}
+				} catch (StackOverflowException) {
+				}
+				return null;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool Remove(int key) {
+			return ContainsKey(key) && (_keys.ContainsKey(key) && _keys.Remove(key));
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool TryGetValue(int key, out LogItem value) {
+			bool res = false;
+			// On a miss the caller gets LogItem.Empty and false.
+			value = LogItem.Empty;
+			value.Clear();
+			if (key >= 0 && Count > 0 && _keys.ContainsKey(key)) {
+				value = _keys[key];
+				res = true;
+			}
+			return res;
+		}
+		/*---------------------------------------------------------------------------------*/
+		public ICollection<LogItem> Values {
+			get {
+				if (_keys.Values != null) {
+					return _keys.Values;
+				}
+				return null;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public LogItem this[int key] {
+			get {
+				if (Count > 0) {
+					if (ContainsKey(key)) {
+						return _keys[key];
+					}
+					return LogItem.Empty;
+				}
+				return LogItem.Empty;
+			}
+			set {
+				if (ContainsKey(key)) {
+					_keys[key] = value;
+				}
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public void Add(KeyValuePair<int, LogItem> item) {
+			if (item.Key < 0) return;
+			// Unlike Add(int, LogItem), this overload also rejects LogItem.Empty values.
+			if (item.Value == LogItem.Empty) return;
+
+			Add(item.Key, item.Value);
+
+		}
+		/*---------------------------------------------------------------------------------*/
+		public void Clear() {
+			if (_keys.Count > 0) {
+				_keys.Clear();
+			}
+			if (_fullString != null) {
+				_fullString.Length = 0;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool Contains(KeyValuePair<int, LogItem> item) {
+			// Only the key is checked; the stored value is not compared with item.Value.
+			if (item.Key < 0) return false;
+			if (item.Value == LogItem.Empty) return false;
+
+			return _keys.ContainsKey(item.Key);
+		}
+		/*---------------------------------------------------------------------------------*/
+		public void CopyTo(KeyValuePair<int, LogItem>[] array, int arrayIndex) {
+			if (_keys == null) return;
+			
+			if (arrayIndex > _keys.Count || arrayIndex < 0) {
+				throw new ArgumentOutOfRangeException();
+			}
+			if (array == null) {
+				array = new KeyValuePair<int, LogItem>[_keys.Count];
+			}
+
+			for (int i = 0; i < array.Length; i = checked(i + 1)) {
+				array[i] = new KeyValuePair<int, LogItem>(i, _keys[i]);
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public int Count {
+			get {
+				if (_keys != null) {
+					return _keys.Count;
+				}
+				return 0;
+			}
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool IsReadOnly {
+			get { return true; }
+		}
+		/*---------------------------------------------------------------------------------*/
+		public bool Remove(KeyValuePair<int, LogItem> item) {
+			if (item.Key < 0) return false;
+			if (item.Value == LogItem.Empty) return false;
+
+			return _keys.ContainsKey(item.Key) && _keys.Remove(item.Key);
+		}
+		/*---------------------------------------------------------------------------------*/
+		public IEnumerator<KeyValuePair<int, LogItem>> GetEnumerator() {
+			if (Count > 0) {
+				// Pairs are copied into a list first, so the dictionary can be changed while
+				// callers iterate.
+				List<KeyValuePair<int, LogItem>> obList = new List<KeyValuePair<int, LogItem>>(_keys.Count);
+
+				foreach (int key in _keys.Keys) {
+					if (_keys.ContainsKey(key)) {
+						obList.Add(new KeyValuePair<int, LogItem>(key, this[key]));
+					}
+				}
+
+				obList.TrimExcess();
+
+				return obList.GetEnumerator();
+			}
+			return null;
+		}
+		/*---------------------------------------------------------------------------------*/
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+			return GetEnumerator();
+		}
+	}
+}
