@@ -80,6 +80,10 @@ namespace SysAdminViewer
         internal MainForm()
         {
             InitializeComponent();
+            // progressMain starts hidden, so it has no handle yet. Mono would create it on the
+            // first thread that calls Invoke, the worker, and queue the call to that same waiting
+            // thread; reading it here creates the handle on the UI thread.
+            IntPtr progressHandle = progressMain.Handle;
             // True until the first result is painted, which keeps list selection and Reload
             // inactive.
             _firstRunGet = true;
@@ -642,11 +646,11 @@ namespace SysAdminViewer
                 // on a pool thread and passes the delegate itself as the state, so
                 // QueryCustomResult can call EndInvoke on it.
                 QueryLogCustomState logStateCustom = new QueryLogCustomState(LogViews.CustomLog);
+                // Cleared before BeginInvoke so that this query's result is allowed to paint once
+                // through QueryCustomResult, even when its callback comes at once.
+                _resultEnded = false;
                 _resultCurrent = logStateCustom.BeginInvoke(logView,
                     _optionDefault, _callback, logStateCustom);
-                // Cleared after BeginInvoke so that this query's result is allowed to paint once
-                // through QueryCustomResult.
-                _resultEnded = false;
                 System.Windows.Forms.Application.DoEvents();
 
                 // Polls until the asynchronous query completes. Each pass adds 20 to the maximum
@@ -658,6 +662,10 @@ namespace SysAdminViewer
                     _maxProgress = _maxProgress + 20;
                     System.Windows.Forms.Application.DoEvents();
                 }
+
+                // A last step of the loop can land after the results were painted, as it does
+                // after Cancel, so the bar is hidden again once the query has completed.
+                this.ProgressUpdate(-1, 0, false);
             }
             catch
             {
