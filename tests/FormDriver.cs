@@ -142,7 +142,7 @@ namespace SysAdminViewer.Tests
         /// Runs <paramref name="answer" /> on the first other form that opens, from a timer tick
         /// that fires inside its modal loop.
         /// </summary>
-        internal static Timer Answer(Action<Form> answer)
+        internal static void Answer(Action<Form> answer)
         {
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += delegate
@@ -151,14 +151,13 @@ namespace SysAdminViewer.Tests
                 {
                     if (!(open is MainForm) && open.Visible)
                     {
-                        timer.Stop();
+                        timer.Dispose();
                         answer(open);
                         return;
                     }
                 }
             };
             timer.Start();
-            return timer;
         }
 
         public void Dispose()
