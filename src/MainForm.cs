@@ -458,25 +458,28 @@ namespace SysAdminViewer
                 return;
             }
 
-            if (_resultEnded)
+            // Checked and set under one lock before any work, so that whichever comes first, the
+            // completion callback or a Cancel click, paints the results. The other one returns.
+            lock (_callback)
             {
-                return;
+                if (_resultEnded)
+                {
+                    return;
+                }
+
+                _resultEnded = true;
             }
 
             try
             {
-                // Set before any work so that whichever comes first, the completion callback or a
-                // Cancel click, paints the results. The other one then returns at the _resultEnded
-                // check above.
-                _resultEnded = true;
                 object queryStateResult = null;
 
                 if (result.AsyncState.GetType() == typeof(QueryLogCustomState))
                 {
                     var logStateCustom = (QueryLogCustomState)result.AsyncState;
                     // EndInvoke waits for the query to finish and rethrows any exception it
-                    // raised. A Cancel click that reaches this line therefore blocks until
-                    // LogViews.CustomLog returns.
+                    // raised. A Cancel click calls this from a pool thread, so the wait does not
+                    // block the form.
                     queryStateResult = logStateCustom.EndInvoke(result);
                 }
                 else
@@ -515,8 +518,8 @@ namespace SysAdminViewer
 
                 TextControlUpdate(itemDict.FullString, richTextMain);
 
-                // For any option other than Error, the error and non-error totals swap places. The
-                // second placeholder of LogResultFormat then carries the non-error count.
+                // LogViews counts the errors whatever the option, so every option shows the error
+                // total in the second placeholder of LogResultFormat and the non-errors in the third.
                 if (_optionDefault == LogOption.Error)
                 {
                     TextControlUpdate(String.Format(
@@ -534,8 +537,8 @@ namespace SysAdminViewer
                         System.Windows.Forms.Application.CurrentCulture,
                         Resources.LogResultFormat,
                         LogViews.TotalEntriesCurrentLog,
-                        LogViews.TotalNonError,
                         LogViews.TotalErrorEntries,
+                        LogViews.TotalNonError,
                         _selectedValue),
                         labelStatCount);
                 }
@@ -604,10 +607,11 @@ namespace SysAdminViewer
                 ProgressUpdate(-1, 0, false);
 
                 // With no results, every control and the LogViews state are reset as a Clear click
-                // would do.
+                // would do, and the no-entries text is shown again.
                 if (!_isDirty)
                 {
                     this.ClearLink_Click(this, EventArgs.Empty);
+                    TextControlUpdate(Resources.NoLogEntries, richTextMain);
                 }
 
                 GC.SuppressFinalize(this);
@@ -631,6 +635,8 @@ namespace SysAdminViewer
 
                 if (string.IsNullOrEmpty(logView))
                 {
+                    // No query and no callback follow, so the tools come back here.
+                    EnableToolState(true);
                     return;
                 }
 
@@ -716,10 +722,15 @@ namespace SysAdminViewer
                 }
 
                 // Starts only when the worker is idle with no cancellation pending; otherwise the
-                // click only clears.
+                // click only clears. When the last results are already painted, no callback is
+                // left to give the tools back, so the click does.
                 if (!_workerGetLog.IsBusy && !_workerGetLog.CancellationPending)
                 {
                     _workerGetLog.RunWorkerAsync();
+                }
+                else if (_resultEnded)
+                {
+                    EnableToolState(true);
                 }
             }
             catch (InvalidOperationException)
@@ -751,6 +762,14 @@ namespace SysAdminViewer
                 {
                     ((BackgroundWorker)sender).Dispose();
                 }
+            }
+
+            // A query that failed before its callback paints nothing, so the tools come back here
+            // and the error goes to the program's handler.
+            if (e != null && e.Error != null)
+            {
+                EnableToolState(true);
+                throw e.Error;
             }
         }
 
@@ -814,10 +833,11 @@ namespace SysAdminViewer
                                     {
                                         if (!_resultEnded)
                                         {
-                                            // Ends the query here and paints whatever it returned.
-                                            // _resultEnded then makes the later callback return
-                                            // without repeating the work.
-                                            this.QueryCustomResult(_resultCurrent);
+                                            // Ends the query on a pool thread, so the form stays
+                                            // usable, and paints whatever it returned; the flag set
+                                            // below stops its item loop. _resultEnded then makes
+                                            // the later callback return without repeating the work.
+                                            _callback.BeginInvoke(_resultCurrent, null, null);
                                         }
                                     }
                                 }

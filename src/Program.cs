@@ -16,8 +16,8 @@ namespace SysAdminViewer {
 		/// </summary>
 		[global::System.STAThread]
 		private static void Main() {
-			// Application.Run sits in the finally block, so it runs even when setup throws; a
-			// rethrown exception leaves Main only after the message loop ends.
+			// Application.Run sits in the finally block and runs only once the main form exists, so
+			// an exception from setup leaves Main at once instead of a loop with no window.
 			try {
 				AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
 				// The exception mode and the text rendering default must be set before any window
@@ -49,7 +49,9 @@ namespace SysAdminViewer {
 			} catch (SecurityException) {
 				throw;
 			} finally {
-				Application.Run(_rootForm);
+				if (_rootForm != null) {
+					Application.Run(_rootForm);
+				}
 			}
 		}
 
@@ -81,13 +83,11 @@ namespace SysAdminViewer {
 
 		private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e) {
 			if (e != null && e.Exception != null) {
-				// Types are matched exactly: a SecurityException is ignored, only a
-				// SysAdminException shows the message, and subclasses or other types show nothing.
+				// The type is matched exactly: a SecurityException is ignored, and every other error,
+				// the program's own SysAdminException or any other type, shows the message.
 				if (e.Exception.GetType()==typeof(SecurityException)) return;
 
-				if (e.Exception.GetType() == typeof (Actions.SysAdminException)) {
-					MessageBox.Show(Properties.Resources.DefaultErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, 0);
-				}
+				MessageBox.Show(Properties.Resources.DefaultErrorMessage, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1, 0);
 			}
 		}
 		#endregion

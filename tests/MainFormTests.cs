@@ -64,7 +64,7 @@ namespace SysAdminViewer.Tests
         public void GetLogKeepsTheEntriesOfEachFilter()
         {
             // Type drop-down position, rows kept, then the two middle counters of the status line.
-            int[,] cases = { { 0, 3, 3, 3 }, { 1, 4, 2, 4 }, { 2, 6, 0, 6 } };
+            int[,] cases = { { 0, 3, 3, 3 }, { 1, 4, 2, 4 }, { 2, 6, 2, 4 } };
             for (int i = 0; i < 3; i++)
             {
                 _driver.GetLog("Application", cases[i, 0]);
@@ -147,9 +147,11 @@ namespace SysAdminViewer.Tests
                 Assert.IsFalse(_driver.Get<IAsyncResult>("_resultCurrent").IsCompleted);
 
                 _driver.Click("toolButtonCancel");
+                // The click returns while the read goes on, and no rows are filled after it.
+                Assert.IsFalse(_driver.Get<IAsyncResult>("_resultCurrent").IsCompleted);
                 _driver.WaitForRun();
 
-                Assert.IsTrue(_driver.Get<IAsyncResult>("_resultCurrent").IsCompleted);
+                Assert.AreEqual(0, _driver.List.Items.Count);
                 Assert.IsFalse(_driver.Get<ToolStripItem>("toolButtonCancel").Enabled);
                 _driver.GetLog("Application", 2);
                 Assert.AreEqual(200, _driver.List.Items.Count);

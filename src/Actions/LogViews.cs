@@ -103,14 +103,13 @@ namespace SysAdminViewer.Actions
             {
                 try
                 {
-                    // This is only computed when both counters are positive, so a log with entries
-                    // but no stored items reports 0. For example, 120 entries with 45 stored gives
-                    // 75.
+                    // Every entry that is not counted as an error is a non-error, also when the
+                    // option kept none of them. For example, 120 entries with 45 errors gives 75.
                     if (_totalEntriesCurrent > 0
-                        && _totalErrType > 0)
+                        && _totalErrType >= 0)
                     {
-                        // FormatEntry increments _totalErrType for every stored item, whatever the
-                        // option. With NonError it therefore counts the stored non-error items.
+                        // FormatEntry counts in _totalErrType the error entries, whatever the
+                        // option stored.
                         _totalNonErr = checked(_totalEntriesCurrent - _totalErrType);
                         _totalNonErr = Math.Abs(_totalNonErr);
                     }
@@ -304,7 +303,8 @@ namespace SysAdminViewer.Actions
                             logItem.TimeGenerated = entry.TimeGenerated;
                             logItem.EventIndex = entry.Index;
 
-                            // The key is the running count of stored items, starting at 0.
+                            // The key is the running count of stored items, starting at 0; here
+                            // every stored item is counted as an error.
                             _dictionary.Add(_totalErrType, logItem);
                             _totalErrType = checked(_totalErrType + 1);
                             continue;
@@ -317,6 +317,8 @@ namespace SysAdminViewer.Actions
                                 && entry.EntryType != EventLogEntryType.Information
                                 && entry.EntryType != EventLogEntryType.Warning)
                             {
+                                // The entries left out here are the errors.
+                                _totalErrType = checked(_totalErrType + 1);
                                 continue;
                             }
 
@@ -331,12 +333,12 @@ namespace SysAdminViewer.Actions
                             logItem.TimeGenerated = entry.TimeGenerated;
                             logItem.EventIndex = entry.Index;
 
-                            _dictionary.Add(_totalErrType, logItem);
-                            _totalErrType = checked(_totalErrType + 1);
+                            _dictionary.Add(_dictionary.Count, logItem);
                             continue;
                         }
 
-                        // Any other option, None or All, stores every non-null entry.
+                        // Any other option, None or All, stores every non-null entry and counts
+                        // the Error and FailureAudit entries as errors, as NonError does.
                         logItem = new LogItem();
 
                         logItem.Clear();
@@ -350,8 +352,12 @@ namespace SysAdminViewer.Actions
                         logItem.TimeGenerated = entry.TimeGenerated;
                         logItem.EventIndex = entry.Index;
 
-                        _dictionary.Add(_totalErrType, logItem);
-                        _totalErrType = checked(_totalErrType + 1);
+                        _dictionary.Add(_dictionary.Count, logItem);
+                        if (entry.EntryType == EventLogEntryType.Error
+                            || entry.EntryType == EventLogEntryType.FailureAudit)
+                        {
+                            _totalErrType = checked(_totalErrType + 1);
+                        }
                     }
                 }
             }

@@ -116,6 +116,8 @@ namespace SysAdminViewer.Actions {
 			set {
 				if (ContainsKey(key)) {
 					_keys[key] = value;
+				} else {
+					Add(key, value);
 				}
 			}
 		}
@@ -149,15 +151,16 @@ namespace SysAdminViewer.Actions {
 		public void CopyTo(KeyValuePair<int, LogItem>[] array, int arrayIndex) {
 			if (_keys == null) return;
 			
-			if (arrayIndex > _keys.Count || arrayIndex < 0) {
-				throw new ArgumentOutOfRangeException();
-			}
 			if (array == null) {
-				array = new KeyValuePair<int, LogItem>[_keys.Count];
+				throw new ArgumentNullException("array");
+			}
+			if (arrayIndex > array.Length - _keys.Count || arrayIndex < 0) {
+				throw new ArgumentOutOfRangeException("arrayIndex");
 			}
 
-			for (int i = 0; i < array.Length; i = checked(i + 1)) {
-				array[i] = new KeyValuePair<int, LogItem>(i, _keys[i]);
+			foreach (KeyValuePair<int, LogItem> pair in _keys) {
+				array[arrayIndex] = pair;
+				arrayIndex = checked(arrayIndex + 1);
 			}
 		}
 		/*---------------------------------------------------------------------------------*/
@@ -171,7 +174,7 @@ namespace SysAdminViewer.Actions {
 		}
 		/*---------------------------------------------------------------------------------*/
 		public bool IsReadOnly {
-			get { return true; }
+			get { return false; }
 		}
 		/*---------------------------------------------------------------------------------*/
 		public bool Remove(KeyValuePair<int, LogItem> item) {
@@ -197,7 +200,7 @@ namespace SysAdminViewer.Actions {
 
 				return obList.GetEnumerator();
 			}
-			return null;
+			return new List<KeyValuePair<int, LogItem>>(0).GetEnumerator();
 		}
 		/*---------------------------------------------------------------------------------*/
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
