@@ -520,28 +520,14 @@ namespace SysAdminViewer
 
                 // LogViews counts the errors whatever the option, so every option shows the error
                 // total in the second placeholder of LogResultFormat and the non-errors in the third.
-                if (_optionDefault == LogOption.Error)
-                {
-                    TextControlUpdate(String.Format(
-                        System.Windows.Forms.Application.CurrentCulture,
-                        Resources.LogResultFormat,
-                        LogViews.TotalEntriesCurrentLog,
-                        LogViews.TotalErrorEntries,
-                        LogViews.TotalNonError,
-                        _selectedValue),
-                        labelStatCount);
-                }
-                else
-                {
-                    TextControlUpdate(String.Format(
-                        System.Windows.Forms.Application.CurrentCulture,
-                        Resources.LogResultFormat,
-                        LogViews.TotalEntriesCurrentLog,
-                        LogViews.TotalErrorEntries,
-                        LogViews.TotalNonError,
-                        _selectedValue),
-                        labelStatCount);
-                }
+                TextControlUpdate(String.Format(
+                    System.Windows.Forms.Application.CurrentCulture,
+                    Resources.LogResultFormat,
+                    LogViews.TotalEntriesCurrentLog,
+                    LogViews.TotalErrorEntries,
+                    LogViews.TotalNonError,
+                    _selectedValue),
+                    labelStatCount);
 
                 // The entry total becomes the bar maximum for the fill loop; a zero or negative
                 // total uses 1000.

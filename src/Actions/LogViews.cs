@@ -305,7 +305,7 @@ namespace SysAdminViewer.Actions
 
                             // The key is the running count of stored items, starting at 0; here
                             // every stored item is counted as an error.
-                            _dictionary.Add(_totalErrType, logItem);
+                            _dictionary.Add(_dictionary.Count, logItem);
                             _totalErrType = checked(_totalErrType + 1);
                             continue;
                         }
