@@ -12,7 +12,7 @@ namespace SysAdminViewer.Actions {
 
 		private readonly StringBuilder _fullString;
 
-		private readonly Dictionary<int, LogItem> _keys;
+		private readonly Dictionary<int, LogItem> _items;
 		/*---------------------------------------------------------------------------------*/
 		public string FullString {
 			get {
@@ -24,10 +24,10 @@ namespace SysAdminViewer.Actions {
 		}
 		/*---------------------------------------------------------------------------------*/
 		private ViewDictionary() {
-			if (_keys == null) {
-				_keys = new Dictionary<int, LogItem>();
+			if (_items == null) {
+				_items = new Dictionary<int, LogItem>();
 			} else {
-				_keys.Clear();
+				_items.Clear();
 			}
 			if (_fullString == null) {
 				_fullString = new StringBuilder();
@@ -45,7 +45,7 @@ namespace SysAdminViewer.Actions {
 		}
 		/*---------------------------------------------------------------------------------*/
 		public void Add(int key, LogItem value) {
-			if (_keys == null) {
+			if (_items == null) {
 				throw new SysAdminException(ExceptionType.Common);
 			}
 
@@ -54,23 +54,23 @@ namespace SysAdminViewer.Actions {
 
 			// Replacing the value under an existing key leaves FullString unchanged, so the text
 			// keeps the line from the first value added.
-			if (_keys.ContainsKey(key)) {
-				_keys[key] = value;
+			if (_items.ContainsKey(key)) {
+				_items[key] = value;
 			} else {
-				_keys.Add(key, value);
+				_items.Add(key, value);
 				_fullString.AppendLine(value.ToString(true));
 			}
 		}
 		/*---------------------------------------------------------------------------------*/
 		public bool ContainsKey(int key) {
-			return _keys != null && _keys.ContainsKey(key);
+			return _items != null && _items.ContainsKey(key);
 		}
 		/*---------------------------------------------------------------------------------*/
 		public ICollection<int> Keys {
 			get {
 				try {
-					if (_keys != null) {
-						return _keys.Keys;
+					if (_items != null) {
+						return _items.Keys;
 					}
 				} catch (StackOverflowException) {
 				}
@@ -79,7 +79,7 @@ namespace SysAdminViewer.Actions {
 		}
 		/*---------------------------------------------------------------------------------*/
 		public bool Remove(int key) {
-			return ContainsKey(key) && (_keys.ContainsKey(key) && _keys.Remove(key));
+			return ContainsKey(key) && (_items.ContainsKey(key) && _items.Remove(key));
 		}
 		/*---------------------------------------------------------------------------------*/
 		public bool TryGetValue(int key, out LogItem value) {
@@ -87,8 +87,8 @@ namespace SysAdminViewer.Actions {
 			// On a miss the caller gets LogItem.Empty and false.
 			value = LogItem.Empty;
 			value.Clear();
-			if (key >= 0 && Count > 0 && _keys.ContainsKey(key)) {
-				value = _keys[key];
+			if (key >= 0 && Count > 0 && _items.ContainsKey(key)) {
+				value = _items[key];
 				res = true;
 			}
 			return res;
@@ -96,8 +96,8 @@ namespace SysAdminViewer.Actions {
 		/*---------------------------------------------------------------------------------*/
 		public ICollection<LogItem> Values {
 			get {
-				if (_keys.Values != null) {
-					return _keys.Values;
+				if (_items.Values != null) {
+					return _items.Values;
 				}
 				return null;
 			}
@@ -107,7 +107,7 @@ namespace SysAdminViewer.Actions {
 			get {
 				if (Count > 0) {
 					if (ContainsKey(key)) {
-						return _keys[key];
+						return _items[key];
 					}
 					return LogItem.Empty;
 				}
@@ -115,7 +115,7 @@ namespace SysAdminViewer.Actions {
 			}
 			set {
 				if (ContainsKey(key)) {
-					_keys[key] = value;
+					_items[key] = value;
 				} else {
 					Add(key, value);
 				}
@@ -132,8 +132,8 @@ namespace SysAdminViewer.Actions {
 		}
 		/*---------------------------------------------------------------------------------*/
 		public void Clear() {
-			if (_keys.Count > 0) {
-				_keys.Clear();
+			if (_items.Count > 0) {
+				_items.Clear();
 			}
 			if (_fullString != null) {
 				_fullString.Length = 0;
@@ -145,20 +145,20 @@ namespace SysAdminViewer.Actions {
 			if (item.Key < 0) return false;
 			if (item.Value == LogItem.Empty) return false;
 
-			return _keys.ContainsKey(item.Key);
+			return _items.ContainsKey(item.Key);
 		}
 		/*---------------------------------------------------------------------------------*/
 		public void CopyTo(KeyValuePair<int, LogItem>[] array, int arrayIndex) {
-			if (_keys == null) return;
+			if (_items == null) return;
 			
 			if (array == null) {
 				throw new ArgumentNullException("array");
 			}
-			if (arrayIndex > array.Length - _keys.Count || arrayIndex < 0) {
+			if (arrayIndex > array.Length - _items.Count || arrayIndex < 0) {
 				throw new ArgumentOutOfRangeException("arrayIndex");
 			}
 
-			foreach (KeyValuePair<int, LogItem> pair in _keys) {
+			foreach (KeyValuePair<int, LogItem> pair in _items) {
 				array[arrayIndex] = pair;
 				arrayIndex = checked(arrayIndex + 1);
 			}
@@ -166,8 +166,8 @@ namespace SysAdminViewer.Actions {
 		/*---------------------------------------------------------------------------------*/
 		public int Count {
 			get {
-				if (_keys != null) {
-					return _keys.Count;
+				if (_items != null) {
+					return _items.Count;
 				}
 				return 0;
 			}
@@ -181,17 +181,17 @@ namespace SysAdminViewer.Actions {
 			if (item.Key < 0) return false;
 			if (item.Value == LogItem.Empty) return false;
 
-			return _keys.ContainsKey(item.Key) && _keys.Remove(item.Key);
+			return _items.ContainsKey(item.Key) && _items.Remove(item.Key);
 		}
 		/*---------------------------------------------------------------------------------*/
 		public IEnumerator<KeyValuePair<int, LogItem>> GetEnumerator() {
 			if (Count > 0) {
 				// Pairs are copied into a list first, so the dictionary can be changed while
 				// callers iterate.
-				List<KeyValuePair<int, LogItem>> obList = new List<KeyValuePair<int, LogItem>>(_keys.Count);
+				List<KeyValuePair<int, LogItem>> obList = new List<KeyValuePair<int, LogItem>>(_items.Count);
 
-				foreach (int key in _keys.Keys) {
-					if (_keys.ContainsKey(key)) {
+				foreach (int key in _items.Keys) {
+					if (_items.ContainsKey(key)) {
 						obList.Add(new KeyValuePair<int, LogItem>(key, this[key]));
 					}
 				}
