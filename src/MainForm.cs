@@ -505,9 +505,7 @@ namespace SysAdminViewer
                     itemDict = (ViewDictionary)queryStateResult;
                 }
 
-                int dictionaryCount = itemDict.Count;
-
-                if (dictionaryCount > 0)
+                if (itemDict.Count > 0)
                 {
                     _isDirty = true;
                 }
@@ -544,7 +542,7 @@ namespace SysAdminViewer
                 // are rebuilt. The finally block clears it again.
                 _firstRunGet = true;
 
-                foreach (LogItem dictValuePair in itemDict.Values)
+                foreach (LogItem logItem in itemDict.Values)
                 {
                     if (_cancelAll)
                     {
@@ -555,7 +553,7 @@ namespace SysAdminViewer
                     // 20, 40, and then restarts at 20 because 40 > 30. The bar cycles rather than
                     // tracking the share done.
                     this.ProgressUpdate(20, _maxProgress, true);
-                    item = new ListViewItem(dictValuePair.LineItemFields());
+                    item = new ListViewItem(logItem.LineItemFields());
 
                     if (!items.Contains(item))
                     {
@@ -1099,9 +1097,7 @@ namespace SysAdminViewer
                         return;
                     }
 
-                    string item = string.Empty;
-
-                    item = LogViews.GetLogItem(selectedItem)
+                    string item = LogViews.GetLogItem(selectedItem)
                         .ToString(true);
 
                     TextControlUpdate(item, richTextMain);
@@ -1207,7 +1203,7 @@ namespace SysAdminViewer
                         // previous option.
                         index = index + 1;
 
-                        if (index <= 3)
+                        if (index <= (int)LogOption.All)
                         {
                             _optionDefault = (LogOption)index;
                         }
@@ -1266,7 +1262,7 @@ namespace SysAdminViewer
                 return;
             }
 
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return)
             {
                 this.GetLog_Click(this, EventArgs.Empty);
                 comboLogOption.Focus();
